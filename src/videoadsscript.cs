@@ -1,0 +1,48 @@
+/*
+ * Each time the object is enabled, waits two seconds, then builds and loads a new interstitial. It
+ * shows the ad only if IsLoaded already reports true right after LoadAd.
+ */
+using UnityEngine;
+using System.Collections;
+using GoogleMobileAds.Api;
+public class videoadsscript : MonoBehaviour {
+	
+
+	private InterstitialAd AD;
+
+	[SerializeField]
+	private string appID = "YOUR_ADMOB_APP_ID";
+
+	[SerializeField]
+	private string bannerID = "YOUR_ADMOB_BANNER_AD_UNIT_ID";
+	[SerializeField]
+	private string regularAD = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
+
+
+	void OnEnable()
+	{
+		
+		StartCoroutine (videoads());
+	}
+
+	IEnumerator videoads()
+	{
+		yield return new WaitForSeconds (2);
+
+		Debug.Log ("videoads");
+
+		Requestregularads ();
+
+		if (AD.IsLoaded ()) {
+			AD.Show ();
+		}
+	}
+
+	private void Requestregularads()
+	{
+		AD = new InterstitialAd (regularAD);
+		AdRequest request = new AdRequest.Builder ().Build ();
+		AD.LoadAd (request);
+	}
+
+}
