@@ -41,6 +41,12 @@ public class playerandcamspawning : MonoBehaviour
         }
         // The camera starts 14.53 units ahead of the players, from -17 to -2.47.
         cam.transform.position =new Vector3(0f ,0f,camspawnpoint); 
+        // Turns the run on: the runners' and the camera's behaviours, and the tiles.
+        for (int i = 0; i < components.Length; i++)
+        {
+            components[i].enabled = true;
+        }
+        tilemanager.SetActive(true);
        
     }
 

@@ -537,6 +537,8 @@ public class scriptformenu : MonoBehaviour {
 
 		player [characternumber].SetActive (true);
 
+		StartCoroutine(foranimation());
+		StartCoroutine(fordanceanimationSOund());
 
 	
 	}
