@@ -51,7 +51,7 @@ public class CameraScript : MonoBehaviour
         }
         else
         {
-            transform.Translate((transform.position.x), transform.position.y, force * Time.deltaTime) ;
+            transform.Translate(0f, 0f, force * Time.deltaTime) ;
         }
        
     }

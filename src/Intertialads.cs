@@ -25,12 +25,13 @@ public class Intertialads : MonoBehaviour
 
     }
     /// <summary>
-    /// Each call builds a new InterstitialAd and drops the reference to the earlier one.
+    /// Each call destroys the earlier InterstitialAd and builds a new one.
     /// </summary>
     public void RequestInterstitial()
     {
         string adUnitId = "ca-app-pub-0000000000000000/0000000000";
-      
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new InterstitialAd(adUnitId);
         AdRequest request = new AdRequest.Builder().Build();
 
@@ -52,12 +53,16 @@ public class Intertialads : MonoBehaviour
         StartCoroutine(RegularAds());
     }
     /// <summary>
-    /// A new ad is requested and shown five seconds later, every time this object is enabled.
+    /// A new ad is requested and shown five seconds later if it has loaded, every time this object
+    /// is enabled.
     /// </summary>
     IEnumerator RegularAds()
     {
         RequestInterstitial();
         yield return new WaitForSeconds(5f);
-        interstitial.Show();
+        if (interstitial.IsLoaded())
+        {
+            interstitial.Show();
+        }
     }
 }

@@ -19,8 +19,8 @@ public Text cointext;
     {
         MobileAds.Initialize(appID); 
         rewardBasedVideoAd = RewardBasedVideoAd.Instance;
-        // These handlers are this class's own events, so each subscription passes on whatever
-        // delegates those events hold at this moment.
+        // HandleOnAdRewarded pays the coins; the other handlers are this class's own events, so
+        // each of those subscriptions passes on whatever delegates those events hold at this moment.
         rewardBasedVideoAd.OnAdClosed += HandleOnAdClosed;
         rewardBasedVideoAd.OnAdFailedToLoad += HandleOnAdFailedToLoad;
         rewardBasedVideoAd.OnAdLeavingApplication += HandleOnAdLeavingApplication;
@@ -39,28 +39,30 @@ public Text cointext;
     public event System.EventHandler<System.EventArgs> HandleOnAdOpening;
     public event System.EventHandler<System.EventArgs> HandleOnAdStarted;
     public event System.EventHandler<System.EventArgs> HandleOnAdClosed;
-    public event System.EventHandler<Reward> HandleOnAdRewarded;
     public event System.EventHandler<System.EventArgs> HandleOnAdLeavingApplication;
 
     /// <summary>
-    /// Coins are granted as soon as Show is called, without waiting for the reward callback.
+    /// Coins are granted only by the reward callback, once the video has been watched to its end.
     /// </summary>
     public void ShowRewardBasedAd()
    {
         if (rewardBasedVideoAd.IsLoaded())
         {
             rewardBasedVideoAd.Show();
-            // Stored 100 becomes 125, saved at once and shown on the coin label.
-            int currentcoinscore = PlayerPrefs.GetInt("CoinScore", 0) + 25;
-            PlayerPrefs.SetInt("CoinScore", currentcoinscore);
-            PlayerPrefs.Save();
-            cointext.text = currentcoinscore.ToString();
         }
         else
         {
             print("Dude ,ur ad is not loaded yet..!");
         }
    }  
+    void HandleOnAdRewarded(object sender, Reward args)
+    {
+        // Stored 100 becomes 125, saved at once and shown on the coin label.
+        int currentcoinscore = PlayerPrefs.GetInt("CoinScore", 0) + 25;
+        PlayerPrefs.SetInt("CoinScore", currentcoinscore);
+        PlayerPrefs.Save();
+        cointext.text = currentcoinscore.ToString();
+    }
    /// <summary>
    /// Waits four seconds after the load request; if loading is still not finished, only the log
    /// line runs and no coins are added.

@@ -1,6 +1,6 @@
 /*
- * Each time the object is enabled, waits two seconds, then builds and loads a new interstitial. It
- * shows the ad only if IsLoaded already reports true right after LoadAd.
+ * Each time the object is enabled, builds and loads a new interstitial, waits two seconds, then
+ * shows the ad if it has loaded by then.
  */
 using UnityEngine;
 using System.Collections;
@@ -27,11 +27,11 @@ public class videoadsscript : MonoBehaviour {
 
 	IEnumerator videoads()
 	{
+		Requestregularads ();
+
 		yield return new WaitForSeconds (2);
 
 		Debug.Log ("videoads");
-
-		Requestregularads ();
 
 		if (AD.IsLoaded ()) {
 			AD.Show ();
@@ -40,6 +40,8 @@ public class videoadsscript : MonoBehaviour {
 
 	private void Requestregularads()
 	{
+		if (AD != null)
+			AD.Destroy ();
 		AD = new InterstitialAd (regularAD);
 		AdRequest request = new AdRequest.Builder ().Build ();
 		AD.LoadAd (request);

@@ -1,9 +1,10 @@
 /*
- * Stand-in of the Google Mobile Ads SDK, not the SDK. There is no ad network here: LoadAd loads an
- * ad at once, IsLoaded tells whether a loaded ad waits to be shown, and Show logs the ad unit it
- * shows and uses the ad up.
+ * Stand-in of the Google Mobile Ads SDK, not the SDK. There is no ad network here: an ad loads one
+ * second of game time after LoadAd, IsLoaded tells whether a loaded ad waits to be shown, and Show
+ * logs the ad unit it shows and uses the ad up.
  */
 using System;
+using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
@@ -41,7 +42,7 @@ namespace GoogleMobileAds.Api
     public class InterstitialAd
     {
         string adUnitId;
-        bool loaded;
+        float loadedAt = float.MaxValue;
 
         public InterstitialAd(string adUnitId)
         {
@@ -50,30 +51,40 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            loaded = true;
+            loadedAt = Time.time + 1f;
         }
 
         public bool IsLoaded()
         {
-            return loaded;
+            return Time.time >= loadedAt;
         }
 
         public void Show()
         {
-            if (!loaded)
+            if (!IsLoaded())
                 return;
-            loaded = false;
+            loadedAt = float.MaxValue;
             Console.WriteLine("interstitial shown: " + adUnitId);
+        }
+
+        public void Destroy()
+        {
+            loadedAt = float.MaxValue;
         }
     }
 
     public class RewardBasedVideoAd
     {
-        public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
+        // A host that starts the app afresh puts a new one here.
+        public static RewardBasedVideoAd Instance { get; set; } = new RewardBasedVideoAd();
         string loaded;
+        float loadedAt;
+        // Set by the host when its user closes the next video before its end: then no reward.
+        public bool closedEarly;
 
-        public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdStarted, OnAdClosed;
-        // Never raised here: no network to fail, no ad to leave the application through.
+        public event EventHandler<EventArgs> OnAdOpening, OnAdStarted, OnAdClosed;
+        // Never raised here: callers ask IsLoaded, no network fails, no ad leaves the application.
+        public event EventHandler<EventArgs> OnAdLoaded { add { } remove { } }
         public event EventHandler<EventArgs> OnAdLeavingApplication { add { } remove { } }
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad { add { } remove { } }
         public event EventHandler<Reward> OnAdRewarded;
@@ -81,23 +92,25 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request, string adUnitId)
         {
             loaded = adUnitId;
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            loadedAt = Time.time + 1f;
         }
 
         public bool IsLoaded()
         {
-            return loaded != null;
+            return loaded != null && Time.time >= loadedAt;
         }
 
         public void Show()
         {
-            if (loaded == null)
+            if (!IsLoaded())
                 return;
             Console.WriteLine("rewarded video shown: " + loaded);
             loaded = null;
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             OnAdStarted?.Invoke(this, EventArgs.Empty);
-            OnAdRewarded?.Invoke(this, new Reward());
+            if (!closedEarly)
+                OnAdRewarded?.Invoke(this, new Reward());
+            closedEarly = false;
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }

@@ -24,6 +24,7 @@ public abstract class Play
         playermovement.coinscore = 0;
         scorecounter.scorecount = 0;
         Time.timeScale = 1;
+        GoogleMobileAds.Api.RewardBasedVideoAd.Instance = new GoogleMobileAds.Api.RewardBasedVideoAd();
         Console.SetOut(log);
         s = new Scene();
     }
@@ -189,6 +190,9 @@ public class RunJobs : Play
         var z = Runner.transform.position.z;
         Assert.Equal(-17 + 6.7 * 31 / 30, z, 3);
         Assert.Equal(14, s.cameraHandle.transform.position.z - z, 3);
+        s.cameraHandle.transform.position = new Vector3(1, 0, s.cameraHandle.transform.position.z);
+        Do("wait 0.1");
+        Assert.Equal(1, s.cameraHandle.transform.position.x);
         Runner.transform.position = new Vector3(0, 8, z);
         Do("wait 0.1");
         Assert.Equal(10, s.cameraHandle.transform.position.y);
@@ -363,5 +367,9 @@ public class AdJobs : Play
         Assert.Contains("rewarded video shown: ca-app-pub-0000000000000000/0000000000", Lines);
         Assert.Equal(125, PlayerPrefs.GetInt("CoinScore"));
         Assert.Equal("125", s.menucoins.text);
+        GoogleMobileAds.Api.RewardBasedVideoAd.Instance.closedEarly = true;
+        Do("claim", "wait 4.1");
+        Assert.Equal(2, Lines.Count(l => l == "rewarded video shown: ca-app-pub-0000000000000000/0000000000"));
+        Assert.Equal(125, PlayerPrefs.GetInt("CoinScore"));
     }
 }
