@@ -77,8 +77,8 @@ namespace GoogleMobileAds.Api
     {
         // A host that starts the app afresh puts a new one here.
         public static RewardBasedVideoAd Instance { get; set; } = new RewardBasedVideoAd();
-        string loaded;
-        float loadedAt;
+        string adUnitId;
+        float loadedAt = float.MaxValue;
         // Set by the host when its user closes the next video before its end: then no reward.
         public bool closedEarly;
 
@@ -91,21 +91,21 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            loaded = adUnitId;
+            this.adUnitId = adUnitId;
             loadedAt = Time.time + 1f;
         }
 
         public bool IsLoaded()
         {
-            return loaded != null && Time.time >= loadedAt;
+            return Time.time >= loadedAt;
         }
 
         public void Show()
         {
             if (!IsLoaded())
                 return;
-            Console.WriteLine("rewarded video shown: " + loaded);
-            loaded = null;
+            loadedAt = float.MaxValue;
+            Console.WriteLine("rewarded video shown: " + adUnitId);
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             OnAdStarted?.Invoke(this, EventArgs.Empty);
             if (!closedEarly)
