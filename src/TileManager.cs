@@ -223,7 +223,7 @@ public class TileManager : MonoBehaviour {
 		}
 
 
-		GameObject go = Instantiate (tileprefabs [index]) as GameObject;
+		GameObject go = Instantiate (tileprefabs [index]);
 		go.transform.SetParent (transform);
 		go.transform.position = Vector3.forward * spawnZ;
 		spawnZ += tileLength;

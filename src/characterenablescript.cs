@@ -9,7 +9,7 @@ public class characterenablescript : MonoBehaviour
     public GameObject[] players;
     void OnEnable()
     {
-        string name = gameObject.name.ToString();
+        string name = gameObject.name;
         Debug.Log(name);
         // Name to index: Tony 0, chinki 1, Rony 2, singham 3, bhootiya 4; players needs at least
         // five entries.
