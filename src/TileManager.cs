@@ -38,7 +38,7 @@ public class TileManager : MonoBehaviour {
 		
 
 
-		spawnZ = 40;
+		spawnZ = tileLength;
 		first = true;
 		ActiveTile = new List<GameObject> ();
 
@@ -61,7 +61,7 @@ public class TileManager : MonoBehaviour {
 
 
 
-				spawnZ = 40;
+				spawnZ = tileLength;
 				first = true;
 				ActiveTile = new List<GameObject> ();
 
