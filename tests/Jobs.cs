@@ -1,5 +1,5 @@
 /*
- * One test a job of ../shared/jobs.md, through the example's scene and commands.
+ * One test for each thing the game does, through the example's scene and commands.
  */
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 /*
- * The rules that the jobs rest on: the shop's, the tiles', the speed steps, jumping, saving.
+ * The rules that the game rests on: the shop's, the tiles', the speed steps, jumping, saving.
  */
 using System.Collections.Generic;
 using UnityEngine;
