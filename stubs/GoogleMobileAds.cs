@@ -39,17 +39,16 @@ namespace GoogleMobileAds.Api
     {
     }
 
-    public class InterstitialAd
+    /// <summary>
+    /// An ad's load state, the same for every kind of ad here: loaded one second of game time after
+    /// its request, and used up when shown.
+    /// </summary>
+    public abstract class LoadingAd
     {
-        string adUnitId;
+        protected string adUnitId;
         float loadedAt = float.MaxValue;
 
-        public InterstitialAd(string adUnitId)
-        {
-            this.adUnitId = adUnitId;
-        }
-
-        public void LoadAd(AdRequest request)
+        protected void Load()
         {
             loadedAt = Time.time + 1f;
         }
@@ -59,26 +58,51 @@ namespace GoogleMobileAds.Api
             return Time.time >= loadedAt;
         }
 
-        public void Show()
+        protected void Unload()
+        {
+            loadedAt = float.MaxValue;
+        }
+
+        /// <summary>
+        /// Whether an ad was loaded to be shown; if so, it is used up.
+        /// </summary>
+        protected bool UseUp()
         {
             if (!IsLoaded())
-                return;
-            loadedAt = float.MaxValue;
-            Console.WriteLine("interstitial shown: " + adUnitId);
+                return false;
+            Unload();
+            return true;
+        }
+    }
+
+    public class InterstitialAd : LoadingAd
+    {
+        public InterstitialAd(string adUnitId)
+        {
+            this.adUnitId = adUnitId;
+        }
+
+        public void LoadAd(AdRequest request)
+        {
+            Load();
+        }
+
+        public void Show()
+        {
+            if (UseUp())
+                Console.WriteLine("interstitial shown: " + adUnitId);
         }
 
         public void Destroy()
         {
-            loadedAt = float.MaxValue;
+            Unload();
         }
     }
 
-    public class RewardBasedVideoAd
+    public class RewardBasedVideoAd : LoadingAd
     {
         // A host that starts the app afresh puts a new one here.
         public static RewardBasedVideoAd Instance { get; set; } = new RewardBasedVideoAd();
-        string adUnitId;
-        float loadedAt = float.MaxValue;
         // Set by the host when its user closes the next video before its end: then no reward.
         public bool closedEarly;
 
@@ -92,19 +116,13 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request, string adUnitId)
         {
             this.adUnitId = adUnitId;
-            loadedAt = Time.time + 1f;
-        }
-
-        public bool IsLoaded()
-        {
-            return Time.time >= loadedAt;
+            Load();
         }
 
         public void Show()
         {
-            if (!IsLoaded())
+            if (!UseUp())
                 return;
-            loadedAt = float.MaxValue;
             Console.WriteLine("rewarded video shown: " + adUnitId);
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             OnAdStarted?.Invoke(this, EventArgs.Empty);
